@@ -1,0 +1,9 @@
+namespace multitier2
+{
+    internal static class AuthConfig
+    {
+        public static void RegisterOpenAuth()
+        {
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Web;
+using System.Web.Optimization;
+namespace multitier2
+{
+    public class BundleConfig
+    {
+        // For more information on bundling, visit http://go.microsoft.com/fwlink/?LinkID=303951
+        public static void RegisterBundles(BundleCollection bundles)
+        {
+            bundles.Add(new ScriptBundle("~/bundles/WebFormsJs").Include(
+                        "~/Scripts/WebForms/WebForms.js",
+                        "~/Scripts/WebForms/WebUIValidation.js",
+                        "~/Scripts/WebForms/MenuStandards.js",
+                        "~/Scripts/WebForms/Focus.js",
+                        "~/Scripts/WebForms/GridView.js",
+                        "~/Scripts/WebForms/DetailsView.js",
+                        "~/Scripts/WebForms/TreeView.js",
+                        "~/Scripts/WebForms/WebParts.js"));
+            // Order is very important for these files to work, they have explicit dependencies
+            bundles.Add(new ScriptBundle("~/bundles/MsAjaxJs").Include(
+                    "~/Scripts/WebForms/MsAjax/MicrosoftAjax.js",
+                    "~/Scripts/WebForms/MsAjax/MicrosoftAjaxApplicationServices.js",
+                    "~/Scripts/WebForms/MsAjax/MicrosoftAjaxTimer.js",
+                    "~/Scripts/WebForms/MsAjax/MicrosoftAjaxWebForms.js"));
+            bundles.Add(new ScriptBundle("~/bundles/modernizr").Include(
+                "~/Scripts/modernizr-*"));
+        }
+    }
+}

@@ -1,0 +1,113 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.IO;
+using Dataaccess;
+using Framework;
+using entity;
+
+
+namespace mutitier2.administrator
+{
+    public partial class order : System.Web.UI.Page
+    {
+        #region general functions
+
+        private string GetPhisycalPath(ref string filename, ref string filenamemajazi)
+        {
+            String x = DateManager.getpersiondate(DateTime.Now);
+            string path = Request.PhysicalApplicationPath;
+            FileInfo fileinfo = new FileInfo(filename);
+            fileinfo = new FileInfo(path + "/Images/order/" + fileinfo.Name.Replace(fileinfo.Extension, "") + x + fileinfo.Extension);
+            filenamemajazi = "../Images/order/" + filename;
+            filename = fileinfo.Name;
+            filename = path + "Images/order/" + filename;
+            return filename;
+        }
+        private void BindGrid()
+        {
+            orderdac dac = new orderdac();
+            gvorder.DataSource = orderdac.SelectOrder();
+            gvorder.DataBind();
+        }
+        private void gonaturalmode()
+        {
+            btnCancel.Visible = false;
+            btnregister.Visible = true;
+            btnupdate.Visible = false;
+        }
+        private void goeditmode()
+        {
+            btnregister.Visible = false;
+            btnCancel.Visible = true;
+            btnupdate.Visible = true;
+        }
+        #endregion
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                BindGrid();
+                CustomerDac dac = new CustomerDac();
+                drpcustomer.DataSource = dac.SelectAllCustomer();
+                drpcustomer.DataTextField = "firstname";
+                drpcustomer.DataValueField = "customerid";
+                drpcustomer.DataBind();
+                gonaturalmode();
+            }
+        }
+        protected void gvorder_RowCommand(object sender, GridViewCommandEventArgs e)
+        {
+            if (e.CommandName == "ed")
+            {
+                orderdac dac = new orderdac();
+                entity.order ord = new entity.order();
+                int key = Convert.ToInt32(e.CommandArgument);
+                ord = dac.selectbypkorder(key);
+                drpcustomer.SelectedValue = ord.CustomerID.ToString();
+                txtorderdate.Text =ord.OrderrDate.ToString();
+                txttotalprice.Text = ord.TotalPrice.ToString();
+                Img.ImageUrl = ord.picture;
+                ViewState["vs"] = key;
+                goeditmode();
+            }
+            if (e.CommandName == "del")
+            {
+                int key = Convert.ToInt32(e.CommandArgument);
+                orderdac dac = new orderdac();
+                dac.delorder(key);
+                gvorder.DataSource = orderdac.SelectOrder();
+                gvorder.DataBind();
+            }
+        }
+        protected void btnedit_Click(object sender, EventArgs e)
+        {
+
+        }
+        protected void btnregister_Click1(object sender, EventArgs e)
+        {
+            entity.order ord=new entity.order();
+            ord.TotalPrice = Convert.ToInt32(txttotalprice.Text);
+            ord.CustomerID = Convert.ToInt32(drpcustomer.SelectedValue);
+            ord.OrderrDate =(txtorderdate.Text);
+            string filename = fileImage.PostedFile.FileName;
+            string nf = "";
+            filename = GetPhisycalPath(ref filename, ref nf);
+            FileStream sfile = new FileStream(filename, FileMode.Create);
+            Stream fileimage1 = fileImage.PostedFile.InputStream;
+            byte[] a = new byte[fileimage1.Length];
+            fileimage1.Read(a, 0, a.Length);
+            sfile.Write(a, 0, a.Length);
+            fileimage1.Close();
+            sfile.Close();
+            ord.picture = nf;
+            orderdac.InsOrder(ord);
+            gvorder.DataSource = orderdac.SelectOrder();
+            gvorder.DataBind();
+            txtorderdate.Text = "";
+            txttotalprice.Text = "";
+            gonaturalmode();
+        }
+    }
+}
