@@ -1,13 +1,15 @@
+using System.Configuration;
+
 namespace Framework
 {
     /// <summary>
-    /// Connection string for the local default SQL Server instance's TreeLayer database.
+    /// Connection string of the TreeLayer database: the "TreeLayer" connection string of Web.config.
     /// </summary>
     public class databacemanager
     {
         public static string GetStrCnn()
         {
-            return @"server=.;user id=sa;password=YOUR_PASSWORD;database=TreeLayer";
+            return ConfigurationManager.ConnectionStrings["TreeLayer"].ConnectionString;
         }
     }
 }

@@ -143,6 +143,7 @@ namespace mutitier2
             entity.Customer cust  = new entity.Customer();
             int key;
             key = Convert.ToInt32(ViewState["cusid"]);
+            cust.CustomerID = key;
             cust.FirstName = txtfirstname.Text;
             cust.LastName = txtlastname.Text;
             cust.Password = Convert.ToInt32(txtpassword.Text);

@@ -91,8 +91,19 @@ namespace mutitier2.administrator
             Category ctg = new Category();
             ctg.CategoryID=Convert.ToInt32(ViewState["id"]);
             ctg.CategoryName = txtcategoryneme.Text;
+            ctg.Description = txtdescrption.Text;
             string x = "";
-            ctg.picture=GetPhisicalPath(fileimage.PostedFile.FileName,ref x);
+            string filename = GetPhisicalPath(fileimage.PostedFile.FileName, ref x);
+            ctg.picture = Img.ImageUrl;
+            if (fileimage.PostedFile.FileName != "")
+            {
+                fileimage.PostedFile.SaveAs(filename);
+                ctg.picture = x;
+            }
+            dac.UpdateCategory(ctg);
+            bindgvcategory();
+            clearform();
+            gonaturalmode();
         }
         protected void btnCancel_Click(object sender, EventArgs e)
         {

@@ -20,7 +20,7 @@ namespace mutitier2.administrator
             string path = Request.PhysicalApplicationPath;
             FileInfo fileinfo = new FileInfo(filename);
             fileinfo = new FileInfo(path + "/Images/order/" + fileinfo.Name.Replace(fileinfo.Extension, "") + x + fileinfo.Extension);
-            filenamemajazi = "../Images/order/" + filename;
+            filenamemajazi = "../Images/order/" + fileinfo.Name;
             filename = fileinfo.Name;
             filename = path + "Images/order/" + filename;
             return filename;
@@ -83,7 +83,34 @@ namespace mutitier2.administrator
         }
         protected void btnedit_Click(object sender, EventArgs e)
         {
-
+            entity.order ord = new entity.order();
+            ord.OrderID = Convert.ToInt32(ViewState["vs"]);
+            ord.TotalPrice = Convert.ToInt32(txttotalprice.Text);
+            ord.CustomerID = Convert.ToInt32(drpcustomer.SelectedValue);
+            ord.OrderrDate = txtorderdate.Text;
+            ord.picture = Img.ImageUrl;
+            if (fileImage.PostedFile.FileName != "")
+            {
+                string filename = fileImage.PostedFile.FileName;
+                string nf = "";
+                filename = GetPhisycalPath(ref filename, ref nf);
+                fileImage.PostedFile.SaveAs(filename);
+                ord.picture = nf;
+            }
+            orderdac dac = new orderdac();
+            dac.updateorder(ord);
+            BindGrid();
+            txtorderdate.Text = "";
+            txttotalprice.Text = "";
+            Img.ImageUrl = "";
+            gonaturalmode();
+        }
+        protected void btnCancel_Click(object sender, EventArgs e)
+        {
+            txtorderdate.Text = "";
+            txttotalprice.Text = "";
+            Img.ImageUrl = "";
+            gonaturalmode();
         }
         protected void btnregister_Click1(object sender, EventArgs e)
         {

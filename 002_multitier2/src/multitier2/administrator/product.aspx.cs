@@ -65,7 +65,7 @@ namespace multitier2.administrator
         {
             FileName = System.IO.Path.GetFileName(FileName);
             RelativeAddress = FileName;
-            FileName = Server.MapPath(Request.ApplicationPath) + FileName;
+            FileName = Server.MapPath(Request.ApplicationPath) + @"/Images/" + FileName;
             return FileName;
         }
         protected void Page_Load(object sender, EventArgs e)
@@ -113,6 +113,7 @@ namespace multitier2.administrator
                 txtDescription.Text = prod.Description;
                 txtProductName.Text = prod.ProductName;
                 txtUnitPrice.Text = prod.UnitPrice.ToString();
+                drpCatgeory.SelectedValue = prod.CategoryID.ToString();
                 if (FileImage.PostedFile.FileName == "")
                 {
                     Img.ImageUrl = "~/Images/" + prod.Picture;
@@ -146,11 +147,13 @@ namespace multitier2.administrator
             product.Picture = Img.ImageUrl;
             if (FileImage.PostedFile.FileName == "")
             {
-                product.Picture = Img.ImageUrl;
+                product.Picture = System.IO.Path.GetFileName(Img.ImageUrl);
             }
             else
             {
-                product.Picture = FileImage.PostedFile.FileName;
+                string reletivefilename = "";
+                FileImage.PostedFile.SaveAs(GetPhisicalFileName(FileImage.PostedFile.FileName, ref reletivefilename));
+                product.Picture = reletivefilename;
             }
             product.ProductID = Convert.ToInt32(ViewState["id"]);
             product.ProductName = txtProductName.Text;

@@ -1,0 +1,15 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Register.aspx.cs" Inherits="multitier2.Account.Register" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Register</title></head>
+<body>
+    <form id="form1" runat="server">
+        <asp:CreateUserWizard ID="RegisterUser" runat="server" OnCreatedUser="RegisterUser_CreatedUser">
+            <WizardSteps>
+                <asp:CreateUserWizardStep ID="RegisterUserWizardStep" runat="server" />
+                <asp:CompleteWizardStep runat="server" />
+            </WizardSteps>
+        </asp:CreateUserWizard>
+    </form>
+</body>
+</html>

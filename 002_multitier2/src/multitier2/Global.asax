@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="multitier2.Global" Language="C#" %>
