@@ -53,8 +53,11 @@ namespace SiteTests
         public async Task ManageChangesThePasswordAndSendsAnonymousUsersToLogIn()
         {
             var anonymous = new Browser(site);
-            await anonymous.Get("Account/Manage");
-            Assert.Equal("/Account/Login.aspx", anonymous.Address.AbsolutePath);
+            foreach (var page in new[] { "Account/Manage", "Account/Manage.aspx" })
+            {
+                await anonymous.Get(page);
+                Assert.Equal("/Account/Login.aspx", anonymous.Address.AbsolutePath);
+            }
             var b = await Register("sina", "/");
             await b.Get("Account/Manage");
             await b.Post("ChangePasswordPushButton", ("CurrentPassword", "secret#1"), ("NewPassword", "better#2"), ("ConfirmNewPassword", "better#2"));
