@@ -43,6 +43,12 @@ namespace mutitier2.administrator
             btnCancel.Visible = true;
             btnupdate.Visible = true;
         }
+        private void clearform()
+        {
+            txtorderdate.Text = "";
+            txttotalprice.Text = "";
+            Img.ImageUrl = "";
+        }
         #endregion
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -100,16 +106,12 @@ namespace mutitier2.administrator
             orderdac dac = new orderdac();
             dac.updateorder(ord);
             BindGrid();
-            txtorderdate.Text = "";
-            txttotalprice.Text = "";
-            Img.ImageUrl = "";
+            clearform();
             gonaturalmode();
         }
         protected void btnCancel_Click(object sender, EventArgs e)
         {
-            txtorderdate.Text = "";
-            txttotalprice.Text = "";
-            Img.ImageUrl = "";
+            clearform();
             gonaturalmode();
         }
         protected void btnregister_Click1(object sender, EventArgs e)
