@@ -13,7 +13,7 @@ namespace mutitier2
         private string GetPhisicalFileName(string FileName, ref string RelativeAddress)
         {
             String x = DateManager.getpersiondate(DateTime.Now);
-            FileName = System.IO.Path.GetFileName(FileName);
+            FileName = System.IO.Path.GetFileNameWithoutExtension(FileName) + x + System.IO.Path.GetExtension(FileName);
             RelativeAddress = "~/Images/personel/" + FileName;
             FileName = Server.MapPath(Request.ApplicationPath) + @"/Images/personel/" + FileName;
             return FileName;
@@ -79,11 +79,12 @@ namespace mutitier2
             entity.Customer cst = new entity.Customer();
             cst.FirstName = txtfirstname.Text;
             cst.LastName = txtlastname.Text;
-            cst.Mobile = Convert.ToInt32(txtmobole.Text);
+            cst.Mobile = Convert.ToInt64(txtmobole.Text);
             cst.Address = txtaddress.Text;
             cst.BirthDate = Convert.ToDateTime(txtbirthdate.Text);
             cst.Email = txtemail.Text;
             cst.UserName = txtusername.Text;
+            cst.Password = Convert.ToInt32(txtpassword.Text);
             if (rdbactive.Checked)
             {
                 cst.IsActive = true;
@@ -100,6 +101,7 @@ namespace mutitier2
                       cst.picture = reletivefilename;
                       fileImage.PostedFile.SaveAs(filename);
             }
+            else return;
             CustomerDac cdc = new CustomerDac();
              cdc.InsertCustomer(cst);
              clearform();

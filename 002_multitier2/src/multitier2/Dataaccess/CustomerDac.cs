@@ -17,7 +17,7 @@ namespace Dataaccess
             cst.CustomerID = id;
             cst.FirstName = r["FirstName"].ToString();
             cst.LastName = r["LastName"].ToString();
-            cst.Mobile = Convert.ToInt32(r["Mobile"]);
+            cst.Mobile = Convert.ToInt64(r["Mobile"]);
             cst.Address = r["Address"].ToString();
             cst.BirthDate = Convert.ToDateTime(r["BirthDate"]);
             cst.Email = r["Email"].ToString();

@@ -1,5 +1,6 @@
 using Dataaccess;
 using entity;
+using Framework;
 using System;
 using System.Web;
 using System.Web.UI;
@@ -17,10 +18,18 @@ namespace mutitier2.administrator
         }
         private string GetPhisicalPath(string filename, ref string reletivefilename)
         {
-            filename = System.IO.Path.GetFileName(filename);
+            String x = DateManager.getpersiondate(DateTime.Now);
+            filename = System.IO.Path.GetFileNameWithoutExtension(filename) + x + System.IO.Path.GetExtension(filename);
             reletivefilename = "../Images/personel/" + filename;
             filename = Server.MapPath(Request.ApplicationPath) + @"/Images/personel/" + filename;
             return filename;
+        }
+        private bool isimage(string filename)
+        {
+            string extension = System.IO.Path.GetExtension(filename).ToLower();
+            if (extension == ".jpg" || extension == ".jpeg" || extension == ".png" || extension == ".gif") return true;
+            messag("You can choose only an image file");
+            return false;
         }
         private void gonaturalmode()
         {
@@ -61,9 +70,13 @@ namespace mutitier2.administrator
             ctg.Description = txtdescrption.Text;
             string filename = fileimage.PostedFile.FileName;
             string reletivefilename = "";
-            filename = GetPhisicalPath(filename, ref reletivefilename);
-            ctg.picture = reletivefilename;
-            fileimage.PostedFile.SaveAs(filename);
+            if (filename != "")
+            {
+                if (!isimage(filename)) return;
+                filename = GetPhisicalPath(filename, ref reletivefilename);
+                ctg.picture = reletivefilename;
+                fileimage.PostedFile.SaveAs(filename);
+            }
             CategoryDac dac = new CategoryDac();
             dac.InsCatagory(ctg);
             bindgvcategory();
@@ -97,6 +110,7 @@ namespace mutitier2.administrator
             ctg.picture = Img.ImageUrl;
             if (fileimage.PostedFile.FileName != "")
             {
+                if (!isimage(filename)) return;
                 fileimage.PostedFile.SaveAs(filename);
                 ctg.picture = x;
             }

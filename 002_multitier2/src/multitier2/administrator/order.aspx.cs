@@ -25,6 +25,13 @@ namespace mutitier2.administrator
             filename = path + "Images/order/" + filename;
             return filename;
         }
+        private bool isimage(string filename)
+        {
+            string extension = Path.GetExtension(filename).ToLower();
+            if (extension == ".jpg" || extension == ".jpeg" || extension == ".png" || extension == ".gif") return true;
+            Page.RegisterClientScriptBlock("x", "<script>alert('You can choose only an image file')</script>");
+            return false;
+        }
         private void BindGrid()
         {
             orderdac dac = new orderdac();
@@ -99,6 +106,7 @@ namespace mutitier2.administrator
             {
                 string filename = fileImage.PostedFile.FileName;
                 string nf = "";
+                if (!isimage(filename)) return;
                 filename = GetPhisycalPath(ref filename, ref nf);
                 fileImage.PostedFile.SaveAs(filename);
                 ord.picture = nf;
@@ -122,14 +130,18 @@ namespace mutitier2.administrator
             ord.OrderrDate =(txtorderdate.Text);
             string filename = fileImage.PostedFile.FileName;
             string nf = "";
-            filename = GetPhisycalPath(ref filename, ref nf);
-            FileStream sfile = new FileStream(filename, FileMode.Create);
-            Stream fileimage1 = fileImage.PostedFile.InputStream;
-            byte[] a = new byte[fileimage1.Length];
-            fileimage1.Read(a, 0, a.Length);
-            sfile.Write(a, 0, a.Length);
-            fileimage1.Close();
-            sfile.Close();
+            if (filename != "")
+            {
+                if (!isimage(filename)) return;
+                filename = GetPhisycalPath(ref filename, ref nf);
+                FileStream sfile = new FileStream(filename, FileMode.Create);
+                Stream fileimage1 = fileImage.PostedFile.InputStream;
+                byte[] a = new byte[fileimage1.Length];
+                fileimage1.Read(a, 0, a.Length);
+                sfile.Write(a, 0, a.Length);
+                fileimage1.Close();
+                sfile.Close();
+            }
             ord.picture = nf;
             orderdac.InsOrder(ord);
             gvorder.DataSource = orderdac.SelectOrder();

@@ -4,6 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Dataaccess;
 using entity;
+using Framework;
 using System.IO;
 
 namespace multitier2.administrator
@@ -63,7 +64,8 @@ namespace multitier2.administrator
         }
         private string GetPhisicalFileName(string FileName, ref string RelativeAddress)
         {
-            FileName = System.IO.Path.GetFileName(FileName);
+            String x = DateManager.getpersiondate(DateTime.Now);
+            FileName = System.IO.Path.GetFileNameWithoutExtension(FileName) + x + System.IO.Path.GetExtension(FileName);
             RelativeAddress = FileName;
             FileName = Server.MapPath(Request.ApplicationPath) + @"/Images/" + FileName;
             return FileName;
@@ -92,6 +94,7 @@ namespace multitier2.administrator
                 prod.Picture = reletivefilename;
                 FileImage.PostedFile.SaveAs(filename);
             }
+            else return;
             prod.CategoryID = Convert.ToInt32(drpCatgeory.SelectedValue);
             ProductDac dac = new ProductDac();
             dac.InsProduct(prod);
@@ -151,6 +154,7 @@ namespace multitier2.administrator
             }
             else
             {
+                if (!CanSaveFile()) return;
                 string reletivefilename = "";
                 FileImage.PostedFile.SaveAs(GetPhisicalFileName(FileImage.PostedFile.FileName, ref reletivefilename));
                 product.Picture = reletivefilename;

@@ -7,7 +7,7 @@ namespace entity
         public int CustomerID { get; set; }
         public string FirstName { get; set; }
         public string LastName { get; set; }
-        public int Mobile { get; set; }
+        public long Mobile { get; set; }
         public string Address { get; set; }
         public DateTime BirthDate { get; set; }
         public string Email { get; set; }
