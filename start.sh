@@ -5,7 +5,7 @@ set -e
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
 FASTCGI_PORT=${FASTCGI_PORT:-$((PORT + 1000))}
-ROOT=$PWD/002_multitier2/src/multitier2
+ROOT=$PWD/multitier2
 dotnet build "$ROOT/multitier2.csproj" -nologo -v q -clp:ErrorsOnly >&2
 [ -f "$ROOT/App_Data/TreeLayer.sqlite" ] || sqlite3 "$ROOT/App_Data/TreeLayer.sqlite" < "$ROOT/App_Data/schema.sql"
 mkdir -p "$ROOT/Images/personel" "$ROOT/Images/order"

@@ -9,7 +9,7 @@ namespace SiteTests
     public sealed class Site : IDisposable
     {
         public static readonly string Repo = FindRepo(AppContext.BaseDirectory);
-        public static readonly string WebRoot = Path.Combine(Repo, "002_multitier2", "src", "multitier2");
+        public static readonly string WebRoot = Path.Combine(Repo, "multitier2");
         public readonly Uri Url;
         private readonly Process start;
 
