@@ -20,8 +20,7 @@ namespace mutitier2
         }
         private void messagebox(string message)
         {
-            string confirmvalue;
-            confirmvalue = string.Format("<script>alert ('{0}')</script>", message);
+            string confirmvalue = string.Format("<script>alert ('{0}')</script>", message);
             Page.RegisterClientScriptBlock("x", confirmvalue);
         }
         private void gonaturalmode()
@@ -56,13 +55,12 @@ namespace mutitier2
         }
         private bool CanSaveFile()
         {
-            bool ok = true;
             if (fileImage.PostedFile.ContentLength == 0) { messagebox("Please Choos a File"); return false; }
             if (fileImage.PostedFile.ContentLength > 2000000) { messagebox("the file size must be between 10000 & 2000000"); return false; }
             if (System.IO.Path.GetExtension(fileImage.PostedFile.FileName).ToLower() != ".jpg")
             { messagebox("You can choose only  jpg file"); return false; }
             
-            return ok;
+            return true;
         }
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -114,10 +112,9 @@ namespace mutitier2
             if (e.CommandName == "ed")
             {
                 CustomerDac cdc = new CustomerDac();
-                entity.Customer cutm = new entity.Customer();
                 int key = Convert.ToInt32(e.CommandArgument);
                 ViewState["cusid"] = key;
-                cutm = cdc.selectbyPKcustomer(key);
+                entity.Customer cutm = cdc.selectbyPKcustomer(key);
                 txtfirstname.Text = cutm.FirstName;
                 txtlastname.Text = cutm.LastName;
                 txtpassword.Text = cutm.Password.ToString();
@@ -143,9 +140,7 @@ namespace mutitier2
         {
             CustomerDac cdc = new CustomerDac();
             entity.Customer cust  = new entity.Customer();
-            int key;
-            key = Convert.ToInt32(ViewState["cusid"]);
-            cust.CustomerID = key;
+            cust.CustomerID = Convert.ToInt32(ViewState["cusid"]);
             cust.FirstName = txtfirstname.Text;
             cust.LastName = txtlastname.Text;
             cust.Password = Convert.ToInt32(txtpassword.Text);

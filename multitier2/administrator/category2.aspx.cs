@@ -12,8 +12,7 @@ namespace mutitier2.administrator
     {
         private void messag(string message)
         {
-            string msg;
-            msg = string.Format("<script>alert('{0}')</script>", message);
+            string msg = string.Format("<script>alert('{0}')</script>", message);
             Page.RegisterClientScriptBlock("xxx", msg);
         }
         private string GetPhisicalPath(string filename, ref string reletivefilename)
@@ -90,10 +89,9 @@ namespace mutitier2.administrator
                 CategoryDac dac = new CategoryDac();
                 int id = Convert.ToInt32(e.CommandArgument);
                 ViewState["id"] = id;
-                Category ctg = new Category();
-                ctg = dac.SelectbyPkcategory(id);
+                Category ctg = dac.SelectbyPkcategory(id);
                 txtcategoryneme.Text = ctg.CategoryName;
-                txtdescrption.Text = ctg.Description.ToString();
+                txtdescrption.Text = ctg.Description;
                 Img.ImageUrl = ctg.picture;
                 goeditmode();
             }

@@ -34,7 +34,6 @@ namespace mutitier2.administrator
         }
         private void BindGrid()
         {
-            orderdac dac = new orderdac();
             gvorder.DataSource = orderdac.SelectOrder();
             gvorder.DataBind();
         }
@@ -75,11 +74,10 @@ namespace mutitier2.administrator
             if (e.CommandName == "ed")
             {
                 orderdac dac = new orderdac();
-                entity.order ord = new entity.order();
                 int key = Convert.ToInt32(e.CommandArgument);
-                ord = dac.selectbypkorder(key);
+                entity.order ord = dac.selectbypkorder(key);
                 drpcustomer.SelectedValue = ord.CustomerID.ToString();
-                txtorderdate.Text =ord.OrderrDate.ToString();
+                txtorderdate.Text = ord.OrderrDate;
                 txttotalprice.Text = ord.TotalPrice.ToString();
                 Img.ImageUrl = ord.picture;
                 ViewState["vs"] = key;
@@ -127,7 +125,7 @@ namespace mutitier2.administrator
             entity.order ord=new entity.order();
             ord.TotalPrice = Convert.ToInt32(txttotalprice.Text);
             ord.CustomerID = Convert.ToInt32(drpcustomer.SelectedValue);
-            ord.OrderrDate =(txtorderdate.Text);
+            ord.OrderrDate = txtorderdate.Text;
             string filename = fileImage.PostedFile.FileName;
             string nf = "";
             if (filename != "")

@@ -13,8 +13,7 @@ namespace multitier2.administrator
     {
         private void messagebox(string message)
         {
-            string confirmvalue;
-            confirmvalue = string.Format("<script>alert ('{0}')</script>", message);
+            string confirmvalue = string.Format("<script>alert ('{0}')</script>", message);
             Page.RegisterClientScriptBlock("x", confirmvalue);
         }
         private void gonaturalmode()
@@ -54,13 +53,12 @@ namespace multitier2.administrator
         }
         private bool CanSaveFile()
         {
-            bool ok = true;
             if (FileImage.PostedFile.ContentLength == 0) { messagebox("Please Choos a File"); return false; }
             if (FileImage.PostedFile.ContentLength > 2000000) { messagebox("the file size must be between 10000 & 2000000"); return false; }
             if (System.IO.Path.GetExtension(FileImage.PostedFile.FileName).ToLower() != ".jpg")
             { messagebox("You can choose only  jpg file"); return false; };
 
-            return ok;
+            return true;
         }
         private string GetPhisicalFileName(string FileName, ref string RelativeAddress)
         {
@@ -111,8 +109,7 @@ namespace multitier2.administrator
             {
                 int key = Convert.ToInt32(e.CommandArgument);
                 ProductDac dac = new ProductDac();
-                entity.Product prod = new entity.Product();
-                prod = dac.SelectByPk(key);
+                entity.Product prod = dac.SelectByPk(key);
                 txtDescription.Text = prod.Description;
                 txtProductName.Text = prod.ProductName;
                 txtUnitPrice.Text = prod.UnitPrice.ToString();
@@ -147,7 +144,6 @@ namespace multitier2.administrator
             entity.Product product = new entity.Product();
             product.CategoryID = Convert.ToInt32(drpCatgeory.SelectedValue);
             product.Description = txtDescription.Text;
-            product.Picture = Img.ImageUrl;
             if (FileImage.PostedFile.FileName == "")
             {
                 product.Picture = System.IO.Path.GetFileName(Img.ImageUrl);
