@@ -12,8 +12,8 @@ namespace mutitier2
     {
         private string GetPhisicalFileName(string FileName, ref string RelativeAddress)
         {
-            String x = DateManager.getpersiondate(DateTime.Now);
-            FileName = System.IO.Path.GetFileNameWithoutExtension(FileName) + x + System.IO.Path.GetExtension(FileName);
+            String stamp = DateManager.getpersiondate(DateTime.Now);
+            FileName = System.IO.Path.GetFileNameWithoutExtension(FileName) + stamp + System.IO.Path.GetExtension(FileName);
             RelativeAddress = "~/Images/personel/" + FileName;
             FileName = Server.MapPath(Request.ApplicationPath) + @"/Images/personel/" + FileName;
             return FileName;

@@ -17,8 +17,8 @@ namespace mutitier2.administrator
         }
         private string GetPhisicalPath(string filename, ref string reletivefilename)
         {
-            String x = DateManager.getpersiondate(DateTime.Now);
-            filename = System.IO.Path.GetFileNameWithoutExtension(filename) + x + System.IO.Path.GetExtension(filename);
+            String stamp = DateManager.getpersiondate(DateTime.Now);
+            filename = System.IO.Path.GetFileNameWithoutExtension(filename) + stamp + System.IO.Path.GetExtension(filename);
             reletivefilename = "../Images/personel/" + filename;
             filename = Server.MapPath(Request.ApplicationPath) + @"/Images/personel/" + filename;
             return filename;
@@ -103,14 +103,14 @@ namespace mutitier2.administrator
             ctg.CategoryID=Convert.ToInt32(ViewState["id"]);
             ctg.CategoryName = txtcategoryneme.Text;
             ctg.Description = txtdescrption.Text;
-            string x = "";
-            string filename = GetPhisicalPath(fileimage.PostedFile.FileName, ref x);
+            string reletivefilename = "";
+            string filename = GetPhisicalPath(fileimage.PostedFile.FileName, ref reletivefilename);
             ctg.picture = Img.ImageUrl;
             if (fileimage.PostedFile.FileName != "")
             {
                 if (!isimage(filename)) return;
                 fileimage.PostedFile.SaveAs(filename);
-                ctg.picture = x;
+                ctg.picture = reletivefilename;
             }
             dac.UpdateCategory(ctg);
             bindgvcategory();

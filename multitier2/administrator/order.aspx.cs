@@ -16,10 +16,10 @@ namespace mutitier2.administrator
 
         private string GetPhisycalPath(ref string filename, ref string filenamemajazi)
         {
-            String x = DateManager.getpersiondate(DateTime.Now);
+            String stamp = DateManager.getpersiondate(DateTime.Now);
             string path = Request.PhysicalApplicationPath;
             FileInfo fileinfo = new FileInfo(filename);
-            fileinfo = new FileInfo(path + "/Images/order/" + fileinfo.Name.Replace(fileinfo.Extension, "") + x + fileinfo.Extension);
+            fileinfo = new FileInfo(path + "/Images/order/" + fileinfo.Name.Replace(fileinfo.Extension, "") + stamp + fileinfo.Extension);
             filenamemajazi = "../Images/order/" + fileinfo.Name;
             filename = fileinfo.Name;
             filename = path + "Images/order/" + filename;
@@ -103,11 +103,11 @@ namespace mutitier2.administrator
             if (fileImage.PostedFile.FileName != "")
             {
                 string filename = fileImage.PostedFile.FileName;
-                string nf = "";
+                string reletivefilename = "";
                 if (!isimage(filename)) return;
-                filename = GetPhisycalPath(ref filename, ref nf);
+                filename = GetPhisycalPath(ref filename, ref reletivefilename);
                 fileImage.PostedFile.SaveAs(filename);
-                ord.picture = nf;
+                ord.picture = reletivefilename;
             }
             orderdac dac = new orderdac();
             dac.updateorder(ord);
@@ -127,20 +127,20 @@ namespace mutitier2.administrator
             ord.CustomerID = Convert.ToInt32(drpcustomer.SelectedValue);
             ord.OrderrDate = txtorderdate.Text;
             string filename = fileImage.PostedFile.FileName;
-            string nf = "";
+            string reletivefilename = "";
             if (filename != "")
             {
                 if (!isimage(filename)) return;
-                filename = GetPhisycalPath(ref filename, ref nf);
+                filename = GetPhisycalPath(ref filename, ref reletivefilename);
                 FileStream sfile = new FileStream(filename, FileMode.Create);
-                Stream fileimage1 = fileImage.PostedFile.InputStream;
-                byte[] a = new byte[fileimage1.Length];
-                fileimage1.Read(a, 0, a.Length);
-                sfile.Write(a, 0, a.Length);
-                fileimage1.Close();
+                Stream inputstream = fileImage.PostedFile.InputStream;
+                byte[] buffer = new byte[inputstream.Length];
+                inputstream.Read(buffer, 0, buffer.Length);
+                sfile.Write(buffer, 0, buffer.Length);
+                inputstream.Close();
                 sfile.Close();
             }
-            ord.picture = nf;
+            ord.picture = reletivefilename;
             orderdac.InsOrder(ord);
             gvorder.DataSource = orderdac.SelectOrder();
             gvorder.DataBind();

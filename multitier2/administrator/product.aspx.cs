@@ -62,8 +62,8 @@ namespace multitier2.administrator
         }
         private string GetPhisicalFileName(string FileName, ref string RelativeAddress)
         {
-            String x = DateManager.getpersiondate(DateTime.Now);
-            FileName = System.IO.Path.GetFileNameWithoutExtension(FileName) + x + System.IO.Path.GetExtension(FileName);
+            String stamp = DateManager.getpersiondate(DateTime.Now);
+            FileName = System.IO.Path.GetFileNameWithoutExtension(FileName) + stamp + System.IO.Path.GetExtension(FileName);
             RelativeAddress = FileName;
             FileName = Server.MapPath(Request.ApplicationPath) + @"/Images/" + FileName;
             return FileName;
